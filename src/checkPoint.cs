@@ -24,24 +24,23 @@ public class checkPoint : MonoBehaviour
             Parent = theGoober.myParent.gameObject;
         }
        
-        if(player1 == null)
+        if(theGoober != null && player1 == null)
         {
             animator1.SetTrigger("openFlag");
             player1 = collision.GetComponent<grab>();
-        }else if(player2 == null)
+        }else if(theGoober != null && player2 == null)
         {
             animator1.SetTrigger("openFlag");
             player2 = collision.GetComponent<grab>();
         }
     }
 
-    public void resetCheckPoint()
+    public void resetCheckPoint(grab dying)
     {
         animator1.SetTrigger("closeFlag");
         Debug.Log("reset");
-        // Parent holds the root of the last grab that entered, so the respawn replaces only that
-        // one object.
-        Destroy(Parent);
+        // The respawn replaces only the dying grab's root.
+        Destroy(dying.myParent.gameObject);
         // The fresh copy of the player prefab appears at point1; nothing here links it back to
         // this checkpoint.
         GameObject clone = Instantiate(player, point1.position, point1.rotation);

@@ -84,7 +84,7 @@ public class grab : MonoBehaviour
     /// </summary>
     public void die()
     {
-        currentCheckpoint.resetCheckPoint();
+        currentCheckpoint.resetCheckPoint(this);
         
     }
 }

@@ -46,18 +46,21 @@ public class JobTests
         checkpoint.player = Level.Goober("Prefab").gameObject;
         var spikes = new GameObject("Spikes").AddComponent<playerDeath>();
         var goober = Level.Goober("A");
+        var other = Level.Goober("B");
         point.SendMessage("OnTriggerEnter2D", goober.GetComponent<Collider2D>());
+        point.SendMessage("OnTriggerEnter2D", other.GetComponent<Collider2D>());
         spikes.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = point });
         spikes.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = goober.gameObject });
         var clone = GameObject.Find("Prefab(Clone)").GetComponent<grab>();
         Assert.True(goober == null);
+        Assert.False(other == null);
         Assert.Equal("(4, 1)", clone.transform.position.ToString());
         Assert.Same(clone.GetComponent<Rigidbody2D>(), clone.lockThis);
         point.SendMessage("OnTriggerEnter2D", clone.GetComponent<Collider2D>());
         clone.onDeath(started);
         Assert.True(clone == null);
         Assert.False(checkpoint.player == null);
-        Assert.Equal(new[] { "openFlag", "closeFlag", "openFlag", "closeFlag" }, checkpoint.animator1.triggers);
+        Assert.Equal(new[] { "openFlag", "openFlag", "closeFlag", "openFlag", "closeFlag" }, checkpoint.animator1.triggers);
     }
 
     [Fact]
