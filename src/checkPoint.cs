@@ -43,7 +43,7 @@ public class checkPoint : MonoBehaviour
         Destroy(dying.myParent.gameObject);
         // The fresh copy of the player prefab appears at point1; nothing here links it back to
         // this checkpoint.
-        GameObject clone = Instantiate(player, point1.position, point1.rotation);
+        Instantiate(player, point1.position, point1.rotation);
          
     }
 }
