@@ -21,17 +21,16 @@ public class checkPoint : MonoBehaviour
         if (theGoober != null)
         {
             theGoober.currentCheckpoint = this;
-            Parent = theGoober.myParent.gameObject;
-        }
-       
-        if(theGoober != null && player1 == null)
-        {
-            animator1.SetTrigger("openFlag");
-            player1 = collision.GetComponent<grab>();
-        }else if(theGoober != null && player2 == null)
-        {
-            animator1.SetTrigger("openFlag");
-            player2 = collision.GetComponent<grab>();
+
+            if(player1 == null)
+            {
+                animator1.SetTrigger("openFlag");
+                player1 = collision.GetComponent<grab>();
+            }else if(player2 == null)
+            {
+                animator1.SetTrigger("openFlag");
+                player2 = collision.GetComponent<grab>();
+            }
         }
     }
 
